@@ -91,6 +91,12 @@ namespace SyvoVia
         public List<DiscoverDevicesSourceDevice> sourceList = new List<DiscoverDevicesSourceDevice>();
     }
 
+    public class DiscoverDevicesTargetDevices
+    {
+        [System.Xml.Serialization.XmlElement(ElementName="TargetDevice")]
+        public List<DiscoverDevicesTargetDevice> targetList = new List<DiscoverDevicesTargetDevice>();
+    }
+
     public class ReplicatedDevices
     {
         public DiscoverDevicesSourceDevices SourceDevices { get; set; }

@@ -27,6 +27,13 @@ namespace SyvoVia
         public SyvoVia.ServiceInfo service_info;
     }
 
+    public class ServiceInfo
+    {
+        public ServiceInfo()
+        {
+        }
+    }
+
     public class planCleanupTestFailoverWebAPIParam
     {
         public string plan_id = "";
@@ -153,6 +160,48 @@ namespace SyvoVia
         public planSyncReport sync_report;
         public siteInfo main_site_info;
         public siteInfo dr_site_info;
+    }
+
+    public class testFailoverInfo
+    {
+        public testFailoverInfo()
+        {
+        }
+    }
+
+    public class targetInfo
+    {
+        public targetInfo()
+        {
+        }
+    }
+
+    public class planCanDo
+    {
+        public planCanDo()
+        {
+        }
+    }
+
+    public class planScheduleInfo
+    {
+        public planScheduleInfo()
+        {
+        }
+    }
+
+    public class planSyncReport
+    {
+        public planSyncReport()
+        {
+        }
+    }
+
+    public class siteInfo
+    {
+        public siteInfo()
+        {
+        }
     }
 
     public class targetListWebAPIResult
@@ -418,6 +467,16 @@ namespace SyvoVia
         public Error Error { get; set; }
     }
 
+    public class TestStopTargetDevices
+    {
+        public TestStopTargetDevices()
+        {
+        }
+
+        [XmlElement("TargetDevice")]
+        public List<TestStopTargetDevice> targetList = new List<TestStopTargetDevice>();
+    }
+
     public class TestStartTargetDevice
     {
         [XmlAttribute("key")]
@@ -425,6 +484,16 @@ namespace SyvoVia
 
         public Snapshot Snapshot { get; set; }
         public Warnings Warnings { get; set; }
+    }
+
+    public class TestStartTargetDevices
+    {
+        public TestStartTargetDevices()
+        {
+        }
+
+        [XmlElement("TargetDevice")]
+        public List<TestStartTargetDevice> targetList = new List<TestStartTargetDevice>();
     }
 
     public class FailoverDevice
@@ -444,6 +513,16 @@ namespace SyvoVia
         public Identity Identity { get; set; }
         public RecoveryPoint RecoveryPoint { get; set; }
         public Error Error { get; set; }
+    }
+
+    public class FailoverDevices
+    {
+        public FailoverDevices()
+        {
+        }
+
+        [XmlElement("TargetDevice")]
+        public List<FailoverDevice> targetList = new List<FailoverDevice>();
     }
 
     public class PrepareFailoverDevice
