@@ -91,7 +91,7 @@ namespace SyvoVia
 
         NoSnapshot = 2001,
         DeviceBusy = 2002,
-        MismatchRecoveryPoint = 2002,
+        MismatchRecoveryPoint = 2003,
         FailoverTargetMissing = 2101,
         UnhealthyLUN = 2102,
 

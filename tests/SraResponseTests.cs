@@ -102,6 +102,8 @@ namespace SyvoVia.Tests
             Assert.Equal("r3", devices[0].recoveryPoints.recoveryPointList[0].recoveryPointId);
             Assert.Null(devices[1].recoveryPoints);
             Assert.Equal(((int)SRAErrorWarning.NoSnapshot).ToString(), devices[1].Error.errorCode);
+            devices[1].Error.errorCode = ((int)SRAErrorWarning.MismatchRecoveryPoint).ToString();
+            Assert.Equal("MismatchRecoveryPoint", ((SRAErrorWarning)int.Parse(devices[1].Error.errorCode)).ToString());
         }
 
         [Fact]
