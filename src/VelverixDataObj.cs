@@ -328,7 +328,7 @@ namespace SyvoVia
         [System.Xml.Serialization.XmlAttribute("failover")]
         public string CanFailover { get; set; }
         [System.Xml.Serialization.XmlAttribute("reprotect")]
-        public string CanReportect { get; set; }
+        public string CanReprotect { get; set; }
         [System.Xml.Serialization.XmlAttribute("sync")]
         public string CanSync { get; set; }
     }

@@ -82,7 +82,7 @@ namespace SyvoVia.Tests
             var plan = devices[0].ReplicationSettings.plan;
             Assert.Equal("p1", plan.PlanId);
             Assert.Equal("16", plan.PlanOPStatus);
-            Assert.Equal("false", plan.canDo.CanReportect);
+            Assert.Equal("false", plan.canDo.CanReprotect);
             Assert.Equal("4", plan.syncReport.SuccessCount);
             Assert.Null(devices[1].ReplicationSettings);
         }
