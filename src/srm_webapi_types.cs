@@ -76,10 +76,10 @@ namespace SyvoVia
         /// The passed list replaces the preset empty list. A null argument leaves target_ids null
         /// rather than empty.
         /// </summary>
-        public targetUnmapWebAPIParam(string strUuid, List<int> iParam)
+        public targetUnmapWebAPIParam(string strUuid, List<int> targetIds)
         {
             this.uuid = strUuid;
-            this.target_ids = iParam;
+            this.target_ids = targetIds;
         }
         public string uuid;
         /// <summary>
@@ -104,10 +104,10 @@ namespace SyvoVia
         {
         }
 
-        public acl_struct(string targetIqn, string accseePermission)
+        public acl_struct(string targetIqn, string accessPermission)
         {
             this.iqn = targetIqn;
-            this.permission = accseePermission;
+            this.permission = accessPermission;
         }
     }
     public class targetMasksSetWebAPI
